@@ -40,6 +40,24 @@ namespace GUI
             EDIDSIZE = 256,
              }
 
+        public enum COMMAND : int
+        {
+            RESET = 0x01, /* CMD_GET_DEVICE_INFO, sent in the bootloader */
+            BYPASS = 0x04,
+            USBHID = 0x05, /* CMD_SW_RESET, resets from bootloader to application */
+            HOTPLUG = 0x06,
+            HDMIMUTE = 0x07,
+            EMULATE = 0x08,
+            ENCRYPTION = 0x09,
+            TOSMUTE = 0x0A,
+            EDID = 0x0B,
+            DDC = 0x0C,
+            SINKHPD = 0x0D,
+            MULTI = 0x10,
+            PASSTHRU = 0x21,
+            BOOTLOADER = 0x7F
+        }
+
         public enum BYTEOFFSETS : int
         {
             DEVNAMEOFFSET = 12,
@@ -198,8 +216,8 @@ namespace GUI
         public static Int32 New_FW_HB = 0;
         public static Int32 New_FW_LB = 0;
 
-        public static Int32 Current_FW_HB = 0;
-        public static Int32 Current_FW_LB = 0;
+        public static UInt32 Current_FW_HB = 0;
+        public static UInt32 Current_FW_LB = 0;
 
         public static Int32 DevCode = 0;
         public static Int32 FileSig = 0;
