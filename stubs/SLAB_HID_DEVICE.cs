@@ -229,8 +229,8 @@ namespace SLAB_HID_DEVICE
             {
                 return null;
             }
-            byte[] edid = new byte[256];
-            Array.Copy(File.ReadAllBytes(file), edid, Math.Min(256, new FileInfo(file).Length));
+            byte[] edid = new byte[256], data = File.ReadAllBytes(file);
+            Array.Copy(data, edid, Math.Min(256, data.Length));
             return edid;
         }
 
