@@ -318,18 +318,9 @@ namespace GUI
 			}
 			if ((edid[24] & 0xE0) != 0)
 			{
-				if ((edid[24] & 0x80) != 0)
-				{
-					DPMSList.SetItemCheckState(0, (((edid[24] & 0x80) != 0) ? CheckState.Checked : CheckState.Unchecked));
-				}
-				if ((edid[24] & 0x40) != 0)
-				{
-					DPMSList.SetItemCheckState(1, (((edid[24] & 0x40) != 0) ? CheckState.Checked : CheckState.Unchecked));
-				}
-				if ((edid[24] & 0x20) != 0)
-				{
-					DPMSList.SetItemCheckState(2, (((edid[24] & 0x20) != 0) ? CheckState.Checked : CheckState.Unchecked));
-				}
+				DPMSList.SetItemCheckState(0, (((edid[24] & 0x80) != 0) ? CheckState.Checked : CheckState.Unchecked));
+				DPMSList.SetItemCheckState(1, (((edid[24] & 0x40) != 0) ? CheckState.Checked : CheckState.Unchecked));
+				DPMSList.SetItemCheckState(2, (((edid[24] & 0x20) != 0) ? CheckState.Checked : CheckState.Unchecked));
 			}
 			else
 			{

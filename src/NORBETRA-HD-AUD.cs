@@ -710,8 +710,7 @@ namespace GUI
                         using (BinaryReader binreader = new BinaryReader(File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read)))
                         {
 
-                            binreader.Read(edidmem, 0, 256);
-                            if (edidmem.Length != 256)
+                            if (binreader.Read(edidmem, 0, 256) != 256)
                             {
                                 throw new System.ArgumentOutOfRangeException("Insufficient BinSize");
                             }

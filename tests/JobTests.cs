@@ -157,6 +157,9 @@ namespace GUI.Tests
             Answer(FilePath("import.bin", Edid(7)));
             Get<ToolStripMenuItem>(form, "ImportEDIDMenuItem").PerformClick();
             Check(Box().Edid.SequenceEqual(Edid(7)), "the box holds the imported EDID");
+            Answer(FilePath("short.bin", Edid(8).Take(128).ToArray()));
+            Get<ToolStripMenuItem>(form, "ImportEDIDMenuItem").PerformClick();
+            Check(Get<ToolStripStatusLabel>(form, "LabelUSBError").Text == "Insufficient BinSize" && Box().Edid.SequenceEqual(Edid(7)), "a short file refused");
         }
 
         public static void Job12_ExportEdid()
@@ -239,6 +242,15 @@ namespace GUI.Tests
             Until(() => Get<ToolStripTextBox>(form, "DeviceName").Text == "SECOND  ", "the second box shown");
             Get<RadioButton>(form, "EmulatePB").PerformClick();
             Check((Box(1).IOState & 0x02) != 0 && (Box(0).IOState & 0x02) == 0, "only the second box emulates");
+            Environment.SetEnvironmentVariable("EMX_HD_AUD_BOXES", "3");
+            Until(() => selector.Items.Count == 3, "three listed");
+            selector.SelectedIndex = 2;
+            Environment.SetEnvironmentVariable("EMX_HD_AUD_BOXES", "2");
+            Until(() => selector.SelectedIndex == 1 && Get<ToolStripTextBox>(form, "DeviceName").Text == "SECOND  " && Get<ToolStripStatusLabel>(form, "LabelUSBStatus").Text == "Connected - 2", "the last box left selected when the third goes");
+            Environment.SetEnvironmentVariable("EMX_HD_AUD_BOXES", "0");
+            Until(() => Get<ToolStripStatusLabel>(form, "LabelUSBStatus").Text == "Scanning for Hardware...", "all gone");
+            Environment.SetEnvironmentVariable("EMX_HD_AUD_BOXES", "2");
+            Until(() => selector.SelectedIndex == 0 && Get<ToolStripStatusLabel>(form, "LabelUSBError").Text == "", "the first box selected when two come back");
         }
 
         public static void Job18_FirmwareUpdate()

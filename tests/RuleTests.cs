@@ -62,6 +62,9 @@ namespace GUI.Tests
             Check(Text(form, "LabelInterface") == "Analog" && Text(form, "ColorDepth") == "0.714:0.286" && Text(form, "ColorType") == "RGB", "an analog input");
             Check((string)analog.Items[0] == "Configurable" && string.Join(",", analog.CheckedIndices.Cast<int>()) == "1,2,3,4", "analog sync types");
             Check(Text(form, "ImageSize") == "Variable", "no image size");
+            edid[24] = 0x88;
+            Decode(form, Sum(edid));
+            Check(string.Join(",", Get<CheckedListBox>(form, "DPMSList").CheckedIndices.Cast<int>()) == "0", "clear DPMS bits unchecked");
         }
 
         public static void HexImage()

@@ -588,7 +588,7 @@ namespace GUI
                             SerialNumber.Enabled = false;
                             FactoryDefaultMenuItem.Enabled = false;
                             RefreshDevSelector();
-                            DevSelector.SelectedIndex = (int)USBClass.SelectedUSBDevice - 1;
+                            DevSelector.SelectedIndex = (int)Math.Max(1, Math.Min(USBClass.SelectedUSBDevice, USBClass.USBDevicesAttached)) - 1;
                         }
                         else
                         {

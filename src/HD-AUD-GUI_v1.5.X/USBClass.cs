@@ -1194,6 +1194,16 @@ namespace GUI
                     _mainForm.Debug("Unable to open file...\n");
                     IsValid = false;
                 }
+                catch (FormatException)
+                {
+                    _mainForm.Debug("Invalid character in record...\n");
+                    IsValid = false;
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    _mainForm.Debug("Record too short...\n");
+                    IsValid = false;
+                }
             }
             else
             {

@@ -189,7 +189,7 @@ namespace GUI
 				this.LabelUpgradeFirmware.Text = FWVer;
 				this.LabelSerialTimeStamp.Text = SN;
 			}
-			this.FirmwareVersion = Convert.ToInt16(Convert.ToDouble(FWVer.StartsWith("Bootloader - V")) * 10.0);
+			this.FirmwareVersion = Convert.ToInt16(Convert.ToDouble(FWVer.Substring("Bootloader - V".Length), System.Globalization.CultureInfo.InvariantCulture) * 10.0);
 			this.UpgradeOKButton.Visible = true;
 		}
 
