@@ -677,7 +677,7 @@ namespace GUI
                 try
                 {
 
-                    if (openFileDialog1.FileName.EndsWith("xml"))
+                    if (openFileDialog1.FileName.EndsWith("xml", StringComparison.OrdinalIgnoreCase))
                     {
                         using (XmlTextReader xmltextReader = new XmlTextReader(openFileDialog1.FileName))
                         {

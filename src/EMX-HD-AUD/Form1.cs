@@ -319,6 +319,7 @@ namespace GUI
             StringBuilder tempWrStr = new StringBuilder(261);
             for (uint i = 1; i <= USBClass.USBDevicesAttached; i++)
             {
+                tempWrStr.Length = 0;
                 if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1, 0x10C4, (ushort)(USBClass.USBDeviceMode == 1 ? 0x87BE : 0x8863), 6, tempWrStr, 260) != (int)SLAB_HID_DEVICE.HID_DEVICE_RESULT_CODE.HID_DEVICE_SUCCESS)
                 {
                     tempWrStr.Append("Unknown");

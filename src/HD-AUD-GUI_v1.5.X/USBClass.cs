@@ -946,7 +946,7 @@ namespace GUI
             {
                 System.Threading.Thread.Sleep(1);
                 Cnt++;
-                USBGetReport1(USBClass.SelectedUSBDevice, 0x12);
+                USBGetReport1(DevIdx, 0x12);
 
                 if (InputReport01[1] == Command1 || InputReport01[1] == Command2)
                 {

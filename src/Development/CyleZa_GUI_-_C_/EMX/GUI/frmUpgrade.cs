@@ -347,7 +347,7 @@ namespace GUI
 			int num2 = 48;
 			if (this.ErasePage(page))
 			{
-				for (byte b = 0; b < 9; b += 1)
+				for (byte b = 0; b < 9 && flag; b += 1)
 				{
 					USBClass.OutputReport03[1] = 3;
 					USBClass.OutputReport03[2] = page;
