@@ -70,7 +70,7 @@ namespace GUI
                                         TimeString = SerialNumber.Text;
                                     }
                                     FormAccess(false);
-                                    USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.BOOTLOADER; //reset into bootloader
+                                    USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.BOOTLOADER; //reset into bootloader
                                     USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                     USBClass.LastUSBDevicesFound = 0;
                                     System.Threading.Thread.Sleep(100);
@@ -88,7 +88,7 @@ namespace GUI
                                     if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x8863) > 0)
                                     {
                                         USBClass.USBDeviceMode = 0;
-                                        USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.RESET; //reset into runtime
+                                        USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_GET_DEVICE_INFO; //read the bootloader and application versions
                                         USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                         USBClass.USBGetReport1(USBClass.SelectedUSBDevice, FIRMWARE_VER);
                                         USBClass.Current_FW_HB = (uint)(USBClass.InputReport01[6] / 16);
@@ -144,7 +144,7 @@ namespace GUI
                 if (USBClass.USBDeviceMode == 0)
                 {
                     //reset back into HID device
-                    USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.USBHID; //reset back into usb device mode
+                    USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_SW_RESET; //reset back into usb device mode
                     USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                     USBClass.LastUSBDevicesFound = 0;
                     USBClass.USBDeviceMode = 1;
@@ -356,7 +356,7 @@ namespace GUI
                 LabelBypassPB.Font = new System.Drawing.Font(LabelBypassPB.Font, FontStyle.Regular);
                 LabelEmulatePB.Font = new System.Drawing.Font(LabelEmulatePB.Font, FontStyle.Regular);
                 //send selected output to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.BYPASS; // _BYPASS_SELECTION_BITS
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.BYPASS_UPDATE; // _BYPASS_SELECTION_BITS
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -371,7 +371,7 @@ namespace GUI
                 LabelBypassPB.Font = new System.Drawing.Font(LabelBypassPB.Font, FontStyle.Regular);
                 LabelEmulatePB.Font = new System.Drawing.Font(LabelEmulatePB.Font, FontStyle.Regular);
                 //send selected output to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.EMULATE; //_EMULATE_SELECTION_BITS
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.EMULATE_UPDATE; //_EMULATE_SELECTION_BITS
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -388,7 +388,7 @@ namespace GUI
                 Label2ChnPB.Font = new System.Drawing.Font(Label2ChnPB.Font, FontStyle.Regular);
                 LabelMultiPB.Font = new System.Drawing.Font(LabelMultiPB.Font, FontStyle.Regular);
                 //send selected output to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.MULTI; //_EMULATE_MULTI_SELECTION_BITS
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIOMULTI_UPDATE; //_EMULATE_MULTI_SELECTION_BITS
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -404,7 +404,7 @@ namespace GUI
                 Label2ChnPB.Font = new System.Drawing.Font(Label2ChnPB.Font, FontStyle.Regular);
                 LabelMultiPB.Font = new System.Drawing.Font(LabelMultiPB.Font, FontStyle.Regular);
                 //send selected output to HID
-                USBClass.OutputReport03[1] = CFGDATASIZE;
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIO2CHN_UPDATE;
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -420,7 +420,7 @@ namespace GUI
                 Label2ChnPB.Font = new System.Drawing.Font(Label2ChnPB.Font, FontStyle.Regular);
                 LabelMultiPB.Font = new System.Drawing.Font(LabelMultiPB.Font, FontStyle.Regular);
                 //send selected output to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.PASSTHRU; //pass thru
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIOBYPASS_UPDATE; //pass thru
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -434,7 +434,7 @@ namespace GUI
                 Debug("Source Hot Plug Selected\n");
                 SrcHPDPB.ImageIndex = 0;
                 //send command to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.HOTPLUG; //_COMMAND_TX0_HPD
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.SOURCEHOTPLUG; //_COMMAND_TX0_HPD
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -448,7 +448,7 @@ namespace GUI
                 //show pushbuttons as unselected
                 LabelHDMIMuteButton.Font = new System.Drawing.Font(LabelHDMIMuteButton.Font, FontStyle.Regular);
                 //send command to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.HDMIMUTE; //_HDMIMUTE_BUTTON_BITS
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.HDMIMUTEAUDIO_UPDATE; //_HDMIMUTE_BUTTON_BITS
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -462,7 +462,7 @@ namespace GUI
                 //show pushbuttons as unselected
                 LabelLRTOSMuteButton.Font = new System.Drawing.Font(LabelLRTOSMuteButton.Font, FontStyle.Regular);
                 //send command to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.TOSMUTE; //_LRTOSMUTE_BUTTON_BITS
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.LRTOSMUTEAUDIO_UPDATE; //_LRTOSMUTE_BUTTON_BITS
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -475,7 +475,7 @@ namespace GUI
             {
                 Debug("Input HDCP Enable/Disable Selected\n");
                 //send Input HDCP Enable/Disable command to HID             
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.DDC; //_INPUT_HDCP_ENABLE_COMMAND
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.INPUTHDCP_ENABLE; //_INPUT_HDCP_ENABLE_COMMAND
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -487,7 +487,7 @@ namespace GUI
             {
                 Debug("Sink HPD Enable/Disable Selected\n");
                 //send HPD Enable/Disable command to HID             
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.SINKHPD; //_SINK_HPD_ENABLE_COMMAND
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.SINKHPD_ENABLE; //_SINK_HPD_ENABLE_COMMAND
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -499,7 +499,7 @@ namespace GUI
             {
                 Debug("Encryption Selected\n");
                 //send encryption command to HID
-                USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.ENCRYPTION; //_READ_ENCRYPTION_COMMAND
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.ENCRYPTION_UPDATE; //_READ_ENCRYPTION_COMMAND
                 //send the report
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
@@ -523,7 +523,7 @@ namespace GUI
                 if (result == DialogResult.Yes)
                 {
                     //send EDID write command to HID
-                    USBClass.OutputReport03[1] = (byte)USBClass.COMMAND.EDID; //_EDID_WRITE_COMMAND
+                    USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.WRITESINKEDID_UPDATE; //_EDID_WRITE_COMMAND
                     //send the report
                     USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                 }

@@ -222,7 +222,7 @@ namespace GUI
                 {
                     USBClass.OutputReport03[(_i + 2)] = (byte)_DeviceName[_i];
                 };
-                USBClass.OutputReport03[1] = 0x40;
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.DEVICE_NAME_UPDATE;
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
         }
@@ -275,7 +275,7 @@ namespace GUI
                 {
                     USBClass.OutputReport03[(_i + 2)] = (byte)_SerialNumber[_i];
                 }
-                USBClass.OutputReport03[1] = 0x80;
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.SERIAL_NUMBER_UPDATE;
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
         }
@@ -441,7 +441,7 @@ namespace GUI
             DialogResult message = MessageBox.Show("Overwrite EDID?", "LEARN EDID?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (message == DialogResult.Yes)
             {
-                USBClass.OutputReport03[1] = 0x02;
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.LEARNEDID_UPDATE;
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
             }
 
@@ -453,7 +453,7 @@ namespace GUI
             if (message == DialogResult.Yes)
             {
                 this.FormAccess(false);
-                USBClass.OutputReport03[1] = 0x01;
+                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.FACTORY_DEFAULTS_UPDATE;
                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                 USBClass.LastUSBDevicesFound = 0;
             }
@@ -599,15 +599,15 @@ namespace GUI
                         switch ((CFilemem[2] & 0xC0) >> 6)
                         {
                             case 0:
-                                USBClass.OutputReport03[1] = 0x10;
+                                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIOMULTI_UPDATE;
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                 break;
                             case 1:
-                                USBClass.OutputReport03[1] = 0x20;
+                                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIO2CHN_UPDATE;
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                 break;
                             case 2:
-                                USBClass.OutputReport03[1] = 0x21;
+                                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.AUDIOBYPASS_UPDATE;
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                 break;
                         }
@@ -615,19 +615,19 @@ namespace GUI
                         switch (CFilemem[2] & 0x02)
                         {
                             case 0:
-                                USBClass.OutputReport03[1] = 0x04;
+                                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.BYPASS_UPDATE;
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                 break;
                             case 0x02:
-                                USBClass.OutputReport03[1] = 0x08;
+                                USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.EMULATE_UPDATE;
                                 USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                 break;
                         }
                         System.Threading.Thread.Sleep(500);
-                        sequence = 0X20;
+                        sequence = CFGDATASIZE;
                         for (int i = 0x00; i < 0x100; i += 0x20)
                         {
-                            USBClass.OutputReport03[1] = 0x03;
+                            USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.IMPORTEDID_UPDATE;
                             USBClass.OutputReport03[2] = (byte)i;
                             USBClass.OutputReport03[3] = 0x20;
                             for (int j = 0; j < 0x20; j++)
@@ -637,7 +637,7 @@ namespace GUI
                             USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                             System.Threading.Thread.Sleep(500);
                         }
-                        USBClass.OutputReport03[1] = 0x05;
+                        USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.WRITEEDID_UPDATE;
                         USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                     }
 
@@ -719,7 +719,7 @@ namespace GUI
                     int j1 = 0x00;
                     for (int i = 0x00; i < 0x100; i += 0x20)
                     {
-                        USBClass.OutputReport03[1] = 0x03;
+                        USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.IMPORTEDID_UPDATE;
                         USBClass.OutputReport03[2] = (byte)i;
                         USBClass.OutputReport03[3] = 0x20;
                         for (j1 = 0; j1 < 0x20; j1++)
@@ -729,7 +729,7 @@ namespace GUI
                         USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                         System.Threading.Thread.Sleep(500);
                     }
-                    USBClass.OutputReport03[1] = 0x05;
+                    USBClass.OutputReport03[1] = (byte)USBClass.BYTEUPDATE.WRITEEDID_UPDATE;
                     USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                 }
                 catch (System.Data.DataException ex)

@@ -40,24 +40,6 @@ namespace GUI
             EDIDSIZE = 256,
              }
 
-        public enum COMMAND : int
-        {
-            RESET = 0x01, /* CMD_GET_DEVICE_INFO, sent in the bootloader */
-            BYPASS = 0x04,
-            USBHID = 0x05, /* CMD_SW_RESET, resets from bootloader to application */
-            HOTPLUG = 0x06,
-            HDMIMUTE = 0x07,
-            EMULATE = 0x08,
-            ENCRYPTION = 0x09,
-            TOSMUTE = 0x0A,
-            EDID = 0x0B,
-            DDC = 0x0C,
-            SINKHPD = 0x0D,
-            MULTI = 0x10,
-            PASSTHRU = 0x21,
-            BOOTLOADER = 0x7F
-        }
-
         public enum BYTEOFFSETS : int
         {
             DEVNAMEOFFSET = 12,

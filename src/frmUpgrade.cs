@@ -203,7 +203,7 @@ namespace GUI
 			this.UpgradeOKButton.Visible = false;
 			if (this.UpdateFirmware())
 			{
-				USBClass.OutputReport03[1] = 5;
+				USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_SW_RESET;
 				USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 				USBClass.LastUSBDevicesFound = 0U;
 				Thread.Sleep(100);
@@ -310,34 +310,34 @@ namespace GUI
 				this.LabelUpgradeText.Text = "Error Writing Signature";
 				return false;
 			}
-			USBClass.OutputReport03[1] = 1;
+			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_GET_DEVICE_INFO;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 			return true;
 		}
 
 		private bool LockFlashPage()
 		{
-			USBClass.OutputReport03[1] = 12;
+			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_LOCK;
 			USBClass.OutputReport03[2] = 133;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, 12, 12);
+			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_LOCK, (int)USBClass.BLBYTEUPDATE.CMD_LOCK);
 		}
 
 		public bool ErasePage(byte page)
 		{
-			USBClass.OutputReport03[1] = 2;
+			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_ERASE_PAGE;
 			USBClass.OutputReport03[2] = page;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, 2, 2);
+			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_ERASE_PAGE, (int)USBClass.BLBYTEUPDATE.CMD_ERASE_PAGE);
 		}
 
 		public bool WriteSignature()
 		{
-			USBClass.OutputReport03[1] = 6;
+			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE;
 			USBClass.OutputReport03[8] = 61;
 			USBClass.OutputReport03[9] = 194;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, 6, 10);
+			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE, (int)USBClass.BLBYTEUPDATE.CMD_SIGNATURE_UN_ERASED);
 		}
 
 		private bool WritePage(byte page)
@@ -349,12 +349,12 @@ namespace GUI
 			{
 				for (byte b = 0; b < 9 && flag; b += 1)
 				{
-					USBClass.OutputReport03[1] = 3;
+					USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_WRITE_PAGE;
 					USBClass.OutputReport03[2] = page;
 					USBClass.OutputReport03[3] = b;
 					Buffer.BlockCopy(USBClass.Memory, (int) page * 512 + (int) b * num, USBClass.OutputReport03, 4, (b != 8) ? num : num2);
 					USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-					flag = USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (b == 8) ? 11 : 7, (b == 8) ? 11 : 7);
+					flag = USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (b == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK, (b == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK);
 					if (b == 8 && flag)
 					{
 						USBClass.pageCRC = ((int) USBClass.InputReport01[2] << 8) + USBClass.InputReport01[3];
