@@ -57,17 +57,7 @@ namespace GUI
 			}
 			Checksum.Text = (checksumFailed ? "FAIL" : "PASS");
 			Checksum.ForeColor = (checksumFailed ? Color.Red : Color.Black);
-			byte[] header = new byte[8]
-			{
-				0,
-				byte.MaxValue,
-				byte.MaxValue,
-				byte.MaxValue,
-				byte.MaxValue,
-				byte.MaxValue,
-				byte.MaxValue,
-				0
-			};
+			byte[] header = new byte[8] { 0x00, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x00 };
 			status = false;
 			for (int i = 0; i < header.Length; i++)
 			{
@@ -78,7 +68,7 @@ namespace GUI
 			}
 			HeaderPF.Text = ((!status) ? "PASS" : "FAIL");
 			HeaderPF.ForeColor = ((!status) ? Color.Black : Color.Red);
-			Model.Text = (edid[MAXSERIALNUMBERLENGTH] + edid[11] * 256).ToString("X2");
+			Model.Text = (edid[10] + edid[11] * 256).ToString("X2");
 			if (edid[12] == 0 && edid[13] == 0 && edid[14] == 0 && edid[15] == 0)
 			{
 				SN.Text = "None";
@@ -97,9 +87,9 @@ namespace GUI
 			{
 				MFGName.ForeColor = Color.Red;
 			}
-			if (edid[16] > 0 && edid[16] < 54 || edid[16] == 255)
+			if (edid[16] > 0 && edid[16] < 54 || edid[16] == 0xFF)
 			{
-				if (edid[16] == 255)
+				if (edid[16] == 0xFF)
 				{
 					MFGWeek.Text = "N/A";
 					MFGYear.Text = (edid[17] + 1990).ToString();
@@ -115,8 +105,8 @@ namespace GUI
 				MFGWeek.Text = "Invalid";
 				MFGYear.Text = "";
 			}
-			EDIDVersion.Text = edid[FIRMWARE_VER].ToString() + "." + edid[19].ToString();
-			if (edid[FIRMWARE_VER] == 1)
+			EDIDVersion.Text = edid[18].ToString() + "." + edid[19].ToString();
+			if (edid[18] == 1)
 			{
 				if (edid[19] > 4)
 				{
@@ -150,7 +140,7 @@ namespace GUI
 				}
 				default:
 				{
-					revision = MAXSERIALNUMBERLENGTH;
+					revision = 10;
 					break;
 				}
 				}
@@ -180,7 +170,7 @@ namespace GUI
 					{
 						ColorDepth.Text = "?";
 					}
-					else if ((edid[20] & 0x70) == 112)
+					else if ((edid[20] & 0x70) == 0x70)
 					{
 						reservedBits = 1;
 					}
@@ -233,12 +223,12 @@ namespace GUI
 					ColorDepth.Text = "";
 					if (revision >= 12)
 					{
-						reservedMask = 126;
+						reservedMask = 0x7E;
 						Interface.Text = (((edid[20] & 1) == 1) ? "DFP 1.x" : "");
 					}
 					else
 					{
-						reservedMask = 127;
+						reservedMask = 0x7F;
 					}
 				}
 				if (reservedBits == 0)
@@ -308,7 +298,7 @@ namespace GUI
 				LabelSize.Text = "Size";
 				ImageSize.Text = "Variable";
 			}
-			if (edid[23] == byte.MaxValue)
+			if (edid[23] == 0xFF)
 			{
 				Gamma.Text = ((revision != 14) ? "1.0" : "Extension");
 			}
