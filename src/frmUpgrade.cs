@@ -184,7 +184,7 @@ namespace GUI
 			this.LabelUpgradeVersion.Text = SWVer;
 			this.LabelUpgradeDescription.Text = FileVersionInfo.GetVersionInfo(Application.ExecutablePath).LegalCopyright;
 			this.LabelUpgradeText.Text = "Warning: Do Not Power Off Device during the upgrade.\r\n\r\nClick 'Update Firmware' when ready.";
-			if (USBClass.USBDevicesAttached > 0U)
+			if (USBClass.USBDevicesAttached > 0)
 			{
 				this.LabelUpgradeFirmware.Text = FWVer;
 				this.LabelSerialTimeStamp.Text = SN;
@@ -205,7 +205,7 @@ namespace GUI
 			{
 				USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_SW_RESET;
 				USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-				USBClass.LastUSBDevicesFound = 0U;
+				USBClass.LastUSBDevicesFound = 0;
 				Thread.Sleep(100);
 			}
 			this.UpgradeOKButton.Visible = true;
@@ -217,27 +217,16 @@ namespace GUI
 			this.progressBar.Value = 0;
 			if (USBClass.New_FW_HB == 15 && USBClass.New_FW_LB == 15)
 			{
-				DialogResult dialogResult = MessageBox.Show("The file you are trying to upload does not have a valid version number.\nDo you want to proceed?", "File Error", MessageBoxButtons.YesNo);
-				if (dialogResult == DialogResult.No)
+				if (MessageBox.Show("The file you are trying to upload does not have a valid version number.\nDo you want to proceed?", "File Error", MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					result = false;
 				}
 			}
-			else if (((int) USBClass.New_FW_HB << 8) + (int) USBClass.New_FW_LB < ((int) USBClass.Current_FW_HB << 8) + (int) USBClass.Current_FW_LB && ((int) USBClass.Current_FW_HB << 8) + (int) USBClass.Current_FW_LB != 255)
+			else if ((USBClass.New_FW_HB << 8) + USBClass.New_FW_LB < ((int) USBClass.Current_FW_HB << 8) + (int) USBClass.Current_FW_LB && ((int) USBClass.Current_FW_HB << 8) + (int) USBClass.Current_FW_LB != 255)
 			{
-				DialogResult dialogResult2 = MessageBox.Show(string.Concat(new string[]
-				{
-					"You are trying to update the firmware with an older version.\nAre you sure you want to replace Version (",
-					USBClass.Current_FW_HB.ToString("X"),
-					".",
-					USBClass.Current_FW_LB.ToString("X"),
-					") with Version(",
-					USBClass.New_FW_HB.ToString("X"),
-					".",
-					USBClass.New_FW_LB.ToString("X"),
-					")?"
-				}), "Warning", MessageBoxButtons.YesNo);
-				if (dialogResult2 == DialogResult.No)
+				if (MessageBox.Show("You are trying to update the firmware with an older version.\nAre you sure you want to replace Version (" +
+					USBClass.Current_FW_HB.ToString("X") + "." + USBClass.Current_FW_LB.ToString("X") + ") with Version(" +
+					USBClass.New_FW_HB.ToString("X") + "." + USBClass.New_FW_LB.ToString("X") + ")?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
 				{
 					result = false;
 				}
@@ -270,33 +259,33 @@ namespace GUI
 
 		public bool WriteFlashMemory()
 		{
-			int num = 0;
+			int pagesToWrite = 0;
 			USBClass.pageCRC = 0;
-			if (!this.ErasePage(122))
+			if (!this.ErasePage(USBClass.APP_END_PAGE))
 			{
 				this.LabelUpgradeText.Text = "Error Erasing Signature";
 				return false;
 			}
-			for (byte b = 12; b <= 122; b += 1)
+			for (byte page = USBClass.APP_START_PAGE; page <= USBClass.APP_END_PAGE; page++)
 			{
-				if (USBClass.PageFlags[(int) b] != 0)
+				if (USBClass.PageFlags[page] != 0)
 				{
-					num++;
+					pagesToWrite++;
 				}
 			}
-			this.progressBar.Step = this.progressBar.Maximum / num;
-			for (byte b = 12; b <= 122; b += 1)
+			this.progressBar.Step = this.progressBar.Maximum / pagesToWrite;
+			for (byte page = USBClass.APP_START_PAGE; page <= USBClass.APP_END_PAGE; page++)
 			{
-				if (USBClass.PageFlags[(int) b] != 0)
+				if (USBClass.PageFlags[page] != 0)
 				{
-					if (!this.WritePage(b))
+					if (!this.WritePage(page))
 					{
-						this.LabelUpgradeText.Text = "Error Writing Page " + b.ToString();
+						this.LabelUpgradeText.Text = "Error Writing Page " + page.ToString();
 						return false;
 					}
-					if (USBClass.pageCRC != this.CheckSoftwareCRCPage(b))
+					if (USBClass.pageCRC != this.CheckSoftwareCRCPage(page))
 					{
-						this.LabelUpgradeText.Text = "CRC Mismatch on Page " + b.ToString();
+						this.LabelUpgradeText.Text = "CRC Mismatch on Page " + page.ToString();
 						return false;
 					}
 					if (this.progressBar.Value + this.progressBar.Step <= this.progressBar.Maximum)
@@ -318,7 +307,7 @@ namespace GUI
 		private bool LockFlashPage()
 		{
 			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_LOCK;
-			USBClass.OutputReport03[2] = 133;
+			USBClass.OutputReport03[2] = 0x85;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_LOCK, (int)USBClass.BLBYTEUPDATE.CMD_LOCK);
 		}
@@ -334,30 +323,30 @@ namespace GUI
 		public bool WriteSignature()
 		{
 			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE;
-			USBClass.OutputReport03[8] = 61;
-			USBClass.OutputReport03[9] = 194;
+			USBClass.OutputReport03[8] = 0x3D;
+			USBClass.OutputReport03[9] = 0xC2;
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE, (int)USBClass.BLBYTEUPDATE.CMD_SIGNATURE_UN_ERASED);
 		}
 
 		private bool WritePage(byte page)
 		{
-			bool flag = true;
-			int num = 58;
-			int num2 = 48;
+			bool success = true;
+			int chunkSize = 58;
+			int lastChunkSize = 48;
 			if (this.ErasePage(page))
 			{
-				for (byte b = 0; b < 9 && flag; b += 1)
+				for (byte chunk = 0; chunk < 9 && success; chunk++)
 				{
 					USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_WRITE_PAGE;
 					USBClass.OutputReport03[2] = page;
-					USBClass.OutputReport03[3] = b;
-					Buffer.BlockCopy(USBClass.Memory, (int) page * 512 + (int) b * num, USBClass.OutputReport03, 4, (b != 8) ? num : num2);
+					USBClass.OutputReport03[3] = chunk;
+					Buffer.BlockCopy(USBClass.Memory, page * USBClass.PAGE_SIZE + chunk * chunkSize, USBClass.OutputReport03, 4, (chunk != 8) ? chunkSize : lastChunkSize);
 					USBClass.USBSendReport(USBClass.SelectedUSBDevice);
-					flag = USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (b == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK, (b == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK);
-					if (b == 8 && flag)
+					success = USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (chunk == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK, (chunk == 8) ? (int)USBClass.BLBYTEUPDATE.CMD_CRC : (int)USBClass.BLBYTEUPDATE.CMD_OK);
+					if (chunk == 8 && success)
 					{
-						USBClass.pageCRC = ((int) USBClass.InputReport01[2] << 8) + USBClass.InputReport01[3];
+						USBClass.pageCRC = (USBClass.InputReport01[2] << 8) + USBClass.InputReport01[3];
 					}
 					Application.DoEvents();
 					Thread.Sleep(10);
@@ -365,30 +354,30 @@ namespace GUI
 			}
 			else
 			{
-				flag = false;
+				success = false;
 			}
-			return flag;
+			return success;
 		}
 
 		private int CheckSoftwareCRCPage(byte page)
 		{
-			int num = 0;
-			for (int i = 0; i < 512; i++)
+			int crc = 0;
+			for (int i = 0; i < USBClass.PAGE_SIZE; i++)
 			{
-				num = this.UpdateCRC(num, USBClass.Memory[(int) page * 512 + i]);
+				crc = this.UpdateCRC(crc, USBClass.Memory[page * USBClass.PAGE_SIZE + i]);
 			}
-			return num;
+			return crc;
 		}
 
 		private int UpdateCRC(int crc, byte newByte)
 		{
-			crc ^= (int) newByte;
-			for (byte b = 0; b < 8; b += 1)
+			crc ^= newByte;
+			for (byte bit = 0; bit < 8; bit++)
 			{
 				if ((crc & 1) != 0)
 				{
 					crc >>= 1;
-					crc ^= 33800;
+					crc ^= 0x8408;
 				}
 				else
 				{
