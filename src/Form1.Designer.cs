@@ -148,9 +148,9 @@ namespace GUI
 			this.RXRi = new System.Windows.Forms.Label();
 			this.LabelHDCPDetect = new System.Windows.Forms.Label();
 			this.HDCPPF = new System.Windows.Forms.Label();
-			this.HDCPSucess = new System.Windows.Forms.Label();
+			this.HDCPSuccess = new System.Windows.Forms.Label();
 			this.HDCPFailure = new System.Windows.Forms.Label();
-			this.Nod0_ = new System.Windows.Forms.Label();
+			this.Node0_ = new System.Windows.Forms.Label();
 			this.Node1_ = new System.Windows.Forms.Label();
 			this.SystemLogClearButton1 = new System.Windows.Forms.Button();
 			this.SystemGroup = new System.Windows.Forms.GroupBox();
@@ -1482,9 +1482,9 @@ namespace GUI
 			this.Tab4.Controls.Add(this.RXRi);
 			this.Tab4.Controls.Add(this.LabelHDCPDetect);
 			this.Tab4.Controls.Add(this.HDCPPF);
-			this.Tab4.Controls.Add(this.HDCPSucess);
+			this.Tab4.Controls.Add(this.HDCPSuccess);
 			this.Tab4.Controls.Add(this.HDCPFailure);
-			this.Tab4.Controls.Add(this.Nod0_);
+			this.Tab4.Controls.Add(this.Node0_);
 			this.Tab4.Controls.Add(this.Node1_);
 			this.Tab4.Controls.Add(this.SystemLogClearButton1);
 			this.Tab4.Location = new System.Drawing.Point(4, 22);
@@ -1621,16 +1621,16 @@ namespace GUI
 			this.HDCPPF.TabIndex = 13;
 			this.HDCPPF.Text = "";
 			// 
-			// HDCPSucess
+			// HDCPSuccess
 			// 
-			this.HDCPSucess.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.HDCPSucess.ForeColor = System.Drawing.Color.DarkGreen;
-			this.HDCPSucess.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.HDCPSucess.Location = new System.Drawing.Point(156, 156);
-			this.HDCPSucess.Name = "HDCPSucess";
-			this.HDCPSucess.Size = new System.Drawing.Size(50, 20);
-			this.HDCPSucess.TabIndex = 14;
-			this.HDCPSucess.Text = "";
+			this.HDCPSuccess.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.HDCPSuccess.ForeColor = System.Drawing.Color.DarkGreen;
+			this.HDCPSuccess.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.HDCPSuccess.Location = new System.Drawing.Point(156, 156);
+			this.HDCPSuccess.Name = "HDCPSuccess";
+			this.HDCPSuccess.Size = new System.Drawing.Size(50, 20);
+			this.HDCPSuccess.TabIndex = 14;
+			this.HDCPSuccess.Text = "";
 			// 
 			// HDCPFailure
 			// 
@@ -1643,15 +1643,15 @@ namespace GUI
 			this.HDCPFailure.TabIndex = 15;
 			this.HDCPFailure.Text = "";
 			// 
-			// Nod0_
+			// Node0_
 			// 
-			this.Nod0_.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.Nod0_.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.Nod0_.Location = new System.Drawing.Point(268, 156);
-			this.Nod0_.Name = "Nod0_";
-			this.Nod0_.Size = new System.Drawing.Size(84, 20);
-			this.Nod0_.TabIndex = 16;
-			this.Nod0_.Text = "";
+			this.Node0_.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.Node0_.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.Node0_.Location = new System.Drawing.Point(268, 156);
+			this.Node0_.Name = "Node0_";
+			this.Node0_.Size = new System.Drawing.Size(84, 20);
+			this.Node0_.TabIndex = 16;
+			this.Node0_.Text = "";
 			// 
 			// Node1_
 			// 

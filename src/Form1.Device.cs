@@ -18,7 +18,7 @@ namespace GUI
                 string TimeString;
                 DialogResult result;
                 bool NewUpdate = false;
-                result = MessageBox.Show("Update Firmware?", "Firmware Update", (System.Windows.Forms.MessageBoxButtons)MessageBoxButtons.YesNo, (System.Windows.Forms.MessageBoxIcon)MessageBoxIcon.Question, (System.Windows.Forms.MessageBoxDefaultButton)MessageBoxDefaultButton.Button2);
+                result = MessageBox.Show("Update Firmware?", "Firmware Update", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (result == DialogResult.Yes)
                 {
                     NewUpdate = true;
@@ -38,9 +38,9 @@ namespace GUI
                 {
                     try
                     {
-                        for (int MemoryIndex = 0; MemoryIndex < 512 * 126; MemoryIndex++)
+                        for (int MemoryIndex = 0; MemoryIndex < USBClass.MEMORY_SIZE; MemoryIndex++)
                             USBClass.Memory[MemoryIndex] = 0xFF;
-                        for (int MemoryIndex = 0; MemoryIndex < 126; MemoryIndex++)
+                        for (int MemoryIndex = 0; MemoryIndex < USBClass.PageFlags.Length; MemoryIndex++)
                             USBClass.PageFlags[MemoryIndex] = 0;
                         if (USBClass.ReadHexImage(openFileDialog1.FileName) == true)
                         {
@@ -48,15 +48,15 @@ namespace GUI
                             for (; x > 0; x--)
                                 if (USBClass.PageFlags[x] != 0)
                                     break;
-                            if (122 == x)// !!! Fixed page of new code
+                            if (USBClass.APP_END_PAGE == x)// !!! Fixed page of new code
                             {
-                                USBClass.DevCode = USBClass.Memory[((x + 1) * 512) - 4];
-                                USBClass.New_FW_HB = USBClass.Memory[((x + 1) * 512) - 3] / 16;
-                                USBClass.New_FW_LB = USBClass.Memory[((x + 1) * 512) - 3] & 0x0F;
-                                USBClass.FileSig = (UInt16)((USBClass.Memory[((x + 1) * 512) - 2] << 8) | (USBClass.Memory[((x + 1) * 512) - 1]));
+                                USBClass.DevCode = USBClass.Memory[((x + 1) * USBClass.PAGE_SIZE) - 4];
+                                USBClass.New_FW_HB = USBClass.Memory[((x + 1) * USBClass.PAGE_SIZE) - 3] / 16;
+                                USBClass.New_FW_LB = USBClass.Memory[((x + 1) * USBClass.PAGE_SIZE) - 3] & 0x0F;
+                                USBClass.FileSig = (UInt16)((USBClass.Memory[((x + 1) * USBClass.PAGE_SIZE) - 2] << 8) | (USBClass.Memory[((x + 1) * USBClass.PAGE_SIZE) - 1]));
 
-                                if ((USBClass.DevCode != 0x84) || (USBClass.FileSig != 0x3DC2))
-                                    MessageBox.Show("The selected file is not recognized!", "Hex File Error", (System.Windows.Forms.MessageBoxButtons)MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)MessageBoxIcon.Error);
+                                if ((USBClass.DevCode != 0x84) || (USBClass.FileSig != USBClass.REF_SIGNATURE))
+                                    MessageBox.Show("The selected file is not recognized!", "Hex File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 else
                                 {
                                     try
@@ -77,7 +77,7 @@ namespace GUI
                                     timer1_Tick(sender, e);
                                     LabelUSBError.Text = "Waiting for Bootloader!";
                                     int cnt = 0;
-                                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x8863) == 0)
+                                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, USBClass.HID_BLPID) == 0)
                                     {
                                         System.Threading.Thread.Sleep(1);
                                         if (cnt++ > 10000)
@@ -85,24 +85,17 @@ namespace GUI
                                     }
                                     FormAccess(false);
                                     LabelUSBError.Text = "";
-                                    if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x8863) > 0)
+                                    if (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, USBClass.HID_BLPID) > 0)
                                     {
-                                        USBClass.USBDeviceMode = 0;
+                                        USBClass.USBDeviceMode = (int)USBClass.DEVMODE.DEVMODE_BOOTLOADER;
                                         USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_GET_DEVICE_INFO; //read the bootloader and application versions
                                         USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                                         USBClass.USBGetReport1(USBClass.SelectedUSBDevice, FIRMWARE_VER);
                                         USBClass.Current_FW_HB = (uint)(USBClass.InputReport01[6] / 16);
                                         USBClass.Current_FW_LB = (uint)(USBClass.InputReport01[6] & 0x0F);
-                                        frmUpgrade frmUpgrade = new frmUpgrade("Software - " + SOFTWARE_VERSION, "Bootloader - V" + (USBClass.InputReport01[4] / 16).ToString("X") + "." + (USBClass.InputReport01[4] & 0x0F).ToString("X"), "Serial # - " + TimeString);
-
-                                        try
+                                        using (frmUpgrade upgrade = new frmUpgrade("Software - " + SOFTWARE_VERSION, "Bootloader - V" + (USBClass.InputReport01[4] / 16).ToString("X") + "." + (USBClass.InputReport01[4] & 0x0F).ToString("X"), "Serial # - " + TimeString))
                                         {
-                                            DialogResult dr = frmUpgrade.ShowDialog();
-                                        }
-                                        finally
-                                        {
-                                            if (frmUpgrade != null)
-                                                ((IDisposable)frmUpgrade).Dispose();
+                                            upgrade.ShowDialog();
                                         }
                                     }
                                 }
@@ -110,13 +103,13 @@ namespace GUI
                             else
                             {
                                 Application.DoEvents();
-                                MessageBox.Show("Invalid file not supported!", "Hex File Error", (System.Windows.Forms.MessageBoxButtons)MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)MessageBoxIcon.Error);
+                                MessageBox.Show("Invalid file not supported!", "Hex File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                         else
                         {
                             Application.DoEvents();
-                            MessageBox.Show("Invalid File!", "File Error", (System.Windows.Forms.MessageBoxButtons)MessageBoxButtons.OK, (System.Windows.Forms.MessageBoxIcon)MessageBoxIcon.Error);
+                            MessageBox.Show("Invalid File!", "File Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     catch (DataException dataException)
@@ -141,16 +134,16 @@ namespace GUI
                     }
                 }
             }
-                if (USBClass.USBDeviceMode == 0)
+                if (USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_BOOTLOADER)
                 {
                     //reset back into HID device
                     USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_SW_RESET; //reset back into usb device mode
                     USBClass.USBSendReport(USBClass.SelectedUSBDevice);
                     USBClass.LastUSBDevicesFound = 0;
-                    USBClass.USBDeviceMode = 1;
+                    USBClass.USBDeviceMode = (int)USBClass.DEVMODE.DEVMODE_APPLICATION;
                     System.Threading.Thread.Sleep(100);              
                     int cnt = 0;
-                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x87BE) == 0)
+                    while (SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, USBClass.HID_PID) == 0)
                     {
                         System.Threading.Thread.Sleep(1);
                         if (cnt++ > 200)
@@ -315,23 +308,21 @@ namespace GUI
         {
             DevSelector.Visible = true;
             DevSelector.Items.Clear();
-            StringBuilder serialnum = new StringBuilder(8);
-            StringBuilder tempWrStr = new StringBuilder(261);
+            StringBuilder productString = new StringBuilder(261);
             for (uint i = 1; i <= USBClass.USBDevicesAttached; i++)
             {
-                tempWrStr.Length = 0;
-                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1, 0x10C4, (ushort)(USBClass.USBDeviceMode == 1 ? 0x87BE : 0x8863), 6, tempWrStr, 260) != (int)SLAB_HID_DEVICE.HID_DEVICE_RESULT_CODE.HID_DEVICE_SUCCESS)
+                productString.Length = 0;
+                if (SLAB_HID_DEVICE.SLABHIDDevice_DLL.HidDevice_GetHidString(i - 1, USBClass.HID_VID, (ushort)(USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_APPLICATION ? USBClass.HID_PID : USBClass.HID_BLPID), 6, productString, 260) != (int)SLAB_HID_DEVICE.HID_DEVICE_RESULT_CODE.HID_DEVICE_SUCCESS)
                 {
-                    tempWrStr.Append("Unknown");
+                    productString.Append("Unknown");
                 }
-                tempWrStr.Replace("\t", "");
-                tempWrStr.Replace("\n", "");
-                tempWrStr.Replace("\r", "");
-                if (tempWrStr.Length == 0)
-                    tempWrStr.Append("Unknown");
+                productString.Replace("\t", "");
+                productString.Replace("\n", "");
+                productString.Replace("\r", "");
+                if (productString.Length == 0)
+                    productString.Append("Unknown");
 
-                serialnum = GetDeviceString(i);
-                DevSelector.Items.Add(tempWrStr + " - " + serialnum);
+                DevSelector.Items.Add(productString + " - " + GetDeviceString(i));
             }
         }
 
@@ -557,20 +548,20 @@ namespace GUI
             //find any of our device
             if (USBClass.LastUSBDevicesFound == 0)
             {
-                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x8863);
+                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, USBClass.HID_BLPID);
                 if (USBClass.USBDevicesAttached == 0)
                 {
-                    USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, 0x87BE);
-                    USBClass.USBDeviceMode = 1;
+                    USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, USBClass.HID_PID);
+                    USBClass.USBDeviceMode = (int)USBClass.DEVMODE.DEVMODE_APPLICATION;
                 }
                 else
                 {
-                    USBClass.USBDeviceMode = 0;
+                    USBClass.USBDeviceMode = (int)USBClass.DEVMODE.DEVMODE_BOOTLOADER;
                 }
             }
             else
             {
-                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(0x10C4, (ushort)(USBClass.USBDeviceMode == 1 ? 0x87BE : 0x8863));
+                USBClass.USBDevicesAttached = SLAB_HID_DEVICE.Hid.GetNumHidDevices(USBClass.HID_VID, (ushort)(USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_APPLICATION ? USBClass.HID_PID : USBClass.HID_BLPID));
             }
  
             try
@@ -613,7 +604,7 @@ namespace GUI
                         LabelUSBError.Text = "";
                         LabelUSBError.BackColor = System.Drawing.SystemColors.Control;
                         LabelStatusStrip.Visible = true;
-                        if (USBClass.USBDeviceMode == 1)
+                        if (USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_APPLICATION)
                             ControlsGroup.Enabled = true;
                         GetInputReportButton.Enabled = true;
                         FormAccess(true);
@@ -636,7 +627,7 @@ namespace GUI
                         USBClass.SelectedUSBDevice = 0;
                         USBClass.LastUSBDevicesFound = 0;
                         USBClass.USBGetSuccess = false;
-                        USBClass.USBDeviceMode = 0;
+                        USBClass.USBDeviceMode = (int)USBClass.DEVMODE.DEVMODE_BOOTLOADER;
                         SerialNumber.Text = "";
                         LabelUSBStatus.Text = "Scanning for Hardware...";
                         LabelUSBError.Text = "";

@@ -169,14 +169,14 @@ namespace GUI
         private System.Windows.Forms.Label LabelNode0;
         private System.Windows.Forms.Label LabelNode1;
         internal System.Windows.Forms.Label Node1_;
-        internal System.Windows.Forms.Label Nod0_;
+        internal System.Windows.Forms.Label Node0_;
         internal System.Windows.Forms.Label LabelSinkHPDEnableButton;
         internal System.Windows.Forms.RadioButton SinkHPDEnable;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
         internal System.Windows.Forms.Button SystemLogClearButton1;
         internal System.Windows.Forms.Label LabelHDCPDetect;
         internal System.Windows.Forms.Label HDCPFailure;
-        internal System.Windows.Forms.Label HDCPSucess;
+        internal System.Windows.Forms.Label HDCPSuccess;
         public System.Windows.Forms.CheckBox VRef;
         internal System.Windows.Forms.Label LabelMuteAudio;
         public Form1(string[] args)
@@ -289,7 +289,7 @@ namespace GUI
         {
             StringBuilder _SerialNumber = new StringBuilder(261);
 
-            if (SLABHIDDevice_DLL.HidDevice_GetHidString(idx - 1, (UInt16)0x10C4, (UInt16)(USBClass.USBDeviceMode == 1 ? 0x87BE : 0x8863), 4, _SerialNumber, (UInt32)260) != 0)
+            if (SLABHIDDevice_DLL.HidDevice_GetHidString(idx - 1, USBClass.HID_VID, (UInt16)(USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_APPLICATION ? USBClass.HID_PID : USBClass.HID_BLPID), 4, _SerialNumber, 260) != 0)
             {
                 _SerialNumber.Append("Unknown");
             }
@@ -316,21 +316,21 @@ namespace GUI
             StringBuilder _DeviceName = new StringBuilder(MAXDEVNAMELENGTH);
 
             Debug("GetDeviceString - ");
-            if (USBClass.USBStatusCheck(Hid.Open(idx - 1, (UInt16)0x10C4, (UInt16)(USBClass.USBDeviceMode == 1 ? 0x87BE : 0x8863), 0x200)) == 0)
+            if (USBClass.USBStatusCheck(Hid.Open(idx - 1, USBClass.HID_VID, (UInt16)(USBClass.USBDeviceMode == (int)USBClass.DEVMODE.DEVMODE_APPLICATION ? USBClass.HID_PID : USBClass.HID_BLPID), 0x200)) == 0)
             {
                 Hid.SetTimeouts(1000, 1000);
                 USBClass.InputReport01[0x00] = 0x01;
 
-                USBClass.USBStatusCheck(Hid.GetInputReport_Control(USBClass.InputReport01, (UInt32)0x3F));
+                USBClass.USBStatusCheck(Hid.GetInputReport_Control(USBClass.InputReport01, USBClass.InputReport01Len));
 
                 Hid.Close();
 
                 for (int _i = 0; _i < MAXDEVNAMELENGTH; _i++)
                 {
-                    _DeviceName.Append(Convert.ToChar(USBClass.InputReport01[_i + 0x0C]));
+                    _DeviceName.Append(Convert.ToChar(USBClass.InputReport01[_i + (int)USBClass.BYTEOFFSETS.DEVNAMEOFFSET]));
                 }
                 Debug("Input Report #1 - ");
-                for (int _i = 0; _i < 0x3F; _i++)
+                for (int _i = 0; _i < USBClass.InputReport01Len; _i++)
                 {
                     Debug(USBClass.InputReport01[_i].ToString("X2") + " ");
                 }
@@ -361,7 +361,7 @@ namespace GUI
                     StatusBoxGroup.Enabled = false;
                     break;
                 case true:
-                    if (USBClass.USBDeviceMode != (uint)0)
+                    if (USBClass.USBDeviceMode != (int)USBClass.DEVMODE.DEVMODE_BOOTLOADER)
                     {
                         ControlGroup.Enabled = true;
                         ToolBarOpenButton.Enabled = true;
@@ -418,8 +418,8 @@ namespace GUI
             this.TXRi.Text = "";
             this.RXRi.Text = "";
             this.Node1_.Text = "";
-            this.Nod0_.Text = "";
-            this.HDCPSucess.Text = "";
+            this.Node0_.Text = "";
+            this.HDCPSuccess.Text = "";
             this.HDCPFailure.Text = "";
             this.InitializeTable();
         }
@@ -469,9 +469,9 @@ namespace GUI
             {
                 _serialnumber = SerialNumber.Text;
             }
-            using (frmAbout about = new frmAbout("Software - " + SOFTWARE_VERSION, "Firmware - V" + ((int)(USBClass.InputReport01[1] / 16)).ToString("X") + "." + (((int)(USBClass.InputReport01[1] % 16)).ToString("X")), "Serial # - " + _serialnumber))
+            using (frmAbout about = new frmAbout("Software - " + SOFTWARE_VERSION, "Firmware - V" + (USBClass.InputReport01[1] / 16).ToString("X") + "." + (USBClass.InputReport01[1] % 16).ToString("X"), "Serial # - " + _serialnumber))
             {
-                DialogResult result = about.ShowDialog();
+                about.ShowDialog();
             }
         }
         private void ToolBarSaveButton_Click(object sender, System.EventArgs e)

@@ -743,7 +743,7 @@ namespace GUI
                                     {
                                         HDCPStatus.Append(InputReport02[i].ToString("X2"));
                                     }
-                                    _mainForm.HDCPSucess.Text = HDCPStatus.ToString();
+                                    _mainForm.HDCPSuccess.Text = HDCPStatus.ToString();
 
                                     HDCPStatus.Length = 0;
                                     for (int i = (int)BYTEOFFSETS.HDCPFAILURE;
@@ -772,7 +772,7 @@ namespace GUI
                                     }                   
 
                         _mainForm.Node1_.Text = _mainForm.Node1.Text;
-                        _mainForm.Nod0_.Text = _mainForm.Node0.Text;
+                        _mainForm.Node0_.Text = _mainForm.Node0.Text;
                         _mainForm.LabelUSBError.Text = "";
                         _mainForm.LabelUSBError.BackColor = SystemColors.Control;
                     }
