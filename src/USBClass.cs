@@ -652,18 +652,18 @@ namespace GUI
                                                 _mainForm.SystemLog.AppendText(str);
                                             }    
                                             break;
-                                        case 0xAA:
+                                        case (int)BYTEUPDATE.EDIDMARKER:
                                             int row_index = 0;
-                                            for (int i = 0; i < 32; i++)
+                                            for (int i = 0; i < (int)BYTEUPDATE.EDIDPACKETSIZE; i++)
                                             {
-                                                row_index = (data2.Offset / 32) * 2;
+                                                row_index = (data2.Offset / (int)BYTEUPDATE.EDIDPACKETSIZE) * 2;
                                                 if (i > 15)
                                                 {
                                                     row_index++;
                                                 }
 
                                                 _mainForm.BinInfo.Rows[row_index].Cells[(i % 16) + 1].Value =
-                                                InputReport02[i + 3].ToString("X2");
+                                                InputReport02[i + (int)BYTEOFFSETS.EDIDDATAOFFSET].ToString("X2");
 
                                                 if (row_index == 15 && ((i % 16) + 1) > 14)
                                                 {
@@ -910,7 +910,7 @@ namespace GUI
                     Hid.Close();
 
                     _mainForm.Debug("Input Report #1 - ");
-                    for (int i = 0; i < 0x3F; i++)
+                    for (int i = 0; i < (int)USBREPORTSIZES.INPUTREPORTSIZE; i++)
                     {
                         _mainForm.Debug(InputReport01[i].ToString("X2") + " ");
                     }
@@ -928,7 +928,7 @@ namespace GUI
             {
                 System.Threading.Thread.Sleep(1);
                 Cnt++;
-                USBGetReport1(DevIdx, 0x12);
+                USBGetReport1(DevIdx, Form1.FIRMWARE_VER);
 
                 if (InputReport01[1] == Command1 || InputReport01[1] == Command2)
                 {
