@@ -25,12 +25,11 @@ namespace GUI.Properties
 		{
 			get
 			{
-				if (object.ReferenceEquals(GUI.Properties.Resources.resourceMan, null))
+				if (object.ReferenceEquals(resourceMan, null))
 				{
-					ResourceManager value = new ResourceManager("GUI.Properties.Resources", typeof(Resources).Assembly);
-					GUI.Properties.Resources.resourceMan = value;
+					resourceMan = new ResourceManager("GUI.Properties.Resources", typeof(Resources).Assembly);
 				}
-				return GUI.Properties.Resources.resourceMan;
+				return resourceMan;
 			}
 		}
 
@@ -39,11 +38,11 @@ namespace GUI.Properties
 		{
 			get
 			{
-				return GUI.Properties.Resources.resourceCulture;
+				return resourceCulture;
 			}
 			set
 			{
-				GUI.Properties.Resources.resourceCulture = value;
+				resourceCulture = value;
 			}
 		}
 
@@ -51,8 +50,7 @@ namespace GUI.Properties
 		{
 			get
 			{
-				object @object = GUI.Properties.Resources.ResourceManager.GetObject("Background", GUI.Properties.Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)ResourceManager.GetObject("Background", resourceCulture);
 			}
 		}
 	}
