@@ -323,8 +323,8 @@ namespace GUI
 		public bool WriteSignature()
 		{
 			USBClass.OutputReport03[1] = (byte)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE;
-			USBClass.OutputReport03[8] = 0x3D;
-			USBClass.OutputReport03[9] = 0xC2;
+			USBClass.OutputReport03[8] = (byte)(USBClass.REF_SIGNATURE >> 8);
+			USBClass.OutputReport03[9] = (byte)(USBClass.REF_SIGNATURE & 0xFF);
 			USBClass.USBSendReport(USBClass.SelectedUSBDevice);
 			return USBClass.USBWaitReport1(USBClass.SelectedUSBDevice, (int)USBClass.BLBYTEUPDATE.CMD_WRITE_SIGNATURE, (int)USBClass.BLBYTEUPDATE.CMD_SIGNATURE_UN_ERASED);
 		}
